@@ -1,0 +1,10 @@
+/// <summary>
+/// None means no easing.
+/// </summary>
+public enum EaseType
+	{
+	None,
+	In,
+	Out,
+	InOut
+	}
