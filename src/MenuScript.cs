@@ -432,9 +432,9 @@ public class MenuScript : MonoBehaviour
                     else if (raycastHit.collider.gameObject.name == "BMagician1")
                     {
                         // A purchase needs at least the full price, so coins never go negative
-                        // here; 300 coins buys it and leaves 0. The bought flag is not checked, so
-                        // tapping again charges again while coins last.
-                        if (ScoreScript.coins >= 300)
+                        // here; 300 coins buys it and leaves 0. An item already bought is not
+                        // charged again.
+                        if (ScoreScript.magicianBought != 1 && ScoreScript.coins >= 300)
                         {
                             ScoreScript.magicianBought = 1;
                             // checked arithmetic throws on int overflow instead of wrapping; the
@@ -444,7 +444,7 @@ public class MenuScript : MonoBehaviour
                     }
                     else if (raycastHit.collider.gameObject.name == "BMonkey1")
                     {
-                        if (ScoreScript.coins >= 300)
+                        if (ScoreScript.monkeyBought != 1 && ScoreScript.coins >= 300)
                         {
                             ScoreScript.monkeyBought = 1;
                             ScoreScript.coins = checked(ScoreScript.coins - 300);
@@ -452,7 +452,7 @@ public class MenuScript : MonoBehaviour
                     }
                     else if (raycastHit.collider.gameObject.name == "BPirate1")
                     {
-                        if (ScoreScript.coins >= 800)
+                        if (ScoreScript.pirateBought != 1 && ScoreScript.coins >= 800)
                         {
                             ScoreScript.pirateBought = 1;
                             ScoreScript.coins = checked(ScoreScript.coins - 800);
@@ -460,7 +460,7 @@ public class MenuScript : MonoBehaviour
                     }
                     else if (raycastHit.collider.gameObject.name == "BChicken1")
                     {
-                        if (ScoreScript.coins >= 1000)
+                        if (ScoreScript.chickenBought != 1 && ScoreScript.coins >= 1000)
                         {
                             ScoreScript.chickenBought = 1;
                             ScoreScript.coins = checked(ScoreScript.coins - 1000);
@@ -468,7 +468,7 @@ public class MenuScript : MonoBehaviour
                     }
                     else if (raycastHit.collider.gameObject.name == "BBeach1")
                     {
-                        if (ScoreScript.coins >= 100)
+                        if (ScoreScript.beachBought != 1 && ScoreScript.coins >= 100)
                         {
                             ScoreScript.beachBought = 1;
                             ScoreScript.coins = checked(ScoreScript.coins - 100);
@@ -476,7 +476,7 @@ public class MenuScript : MonoBehaviour
                     }
                     else if (raycastHit.collider.gameObject.name == "BCity1")
                     {
-                        if (ScoreScript.coins >= 500)
+                        if (ScoreScript.cityBought != 1 && ScoreScript.coins >= 500)
                         {
                             ScoreScript.cityBought = 1;
                             ScoreScript.coins = checked(ScoreScript.coins - 500);

@@ -107,6 +107,17 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
+	public void BuyingAnItemAgainTakesNoCoins()
+	{
+		Start("coins=700\n");
+		Screen("Shop");
+		Game.Tap("BMagician1");
+		Game.Tap("BMagician1");
+		Assert.Equal(400, ScoreScript.coins);
+		Assert.Equal(1, ScoreScript.magicianBought);
+	}
+
+	[Fact]
 	public void OwnedItemsAnimateFromTheNextOnceASecondCheck()
 	{
 		Start("ninjaUnlocked=1\nmonkeyBought=1\n");
