@@ -233,10 +233,12 @@ public static class Game
 
 	static void Level()
 	{
-		Make("Main Camera", 0, 1, -35).AddComponent<Camera>();
-		GameObject.Find("Main Camera").AddComponent<cameramove>();
-		FadeObject(Text<ScoreGui>("Score"), Text<HiScoreGui>("Coins"));
-		GameObject.Find("Coins").GetComponent<HiScoreGui>().isCoins = true;
+		GameObject camera = Make("Main Camera", 0, 1, -35);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<cameramove>();
+		GameObject coins = Text<HiScoreGui>("Coins");
+		coins.GetComponent<HiScoreGui>().isCoins = true;
+		FadeObject(Text<ScoreGui>("Score"), coins);
 		Text<FPS>("FPS");
 		Make("BackgroundSpawner", 0, 0, 10).AddComponent<spawnbackground>().background1 = background.transform;
 

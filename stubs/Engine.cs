@@ -63,14 +63,7 @@ namespace UnityEngine
 			scenes[level]();
 			List<MonoBehaviour> built = awaking;
 			awaking = null;
-			foreach (MonoBehaviour m in built)
-			{
-				if (m.gameObject.activeSelf && !m.gameObject.dead && !m.awoken)
-				{
-					m.awoken = true;
-					Call(m, "Awake");
-				}
-			}
+			foreach (MonoBehaviour m in built) if (m.gameObject.activeSelf && !m.gameObject.dead) Awake(m);
 		}
 
 		public static void Frame(float length)
@@ -103,6 +96,13 @@ namespace UnityEngine
 				pendingLevel = -1;
 				Load(level);
 			}
+		}
+
+		internal static void Awake(MonoBehaviour m)
+		{
+			if (m.awoken) return;
+			m.awoken = true;
+			Call(m, "Awake");
 		}
 
 		internal static long Ticks(float seconds)

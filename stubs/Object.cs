@@ -167,11 +167,7 @@ namespace UnityEngine
 		internal void Wake()
 		{
 			if (!activeSelf || asset || dead || Engine.awaking != null) return;
-			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().Where(m => !m.awoken).ToList())
-			{
-				m.awoken = true;
-				Engine.Call(m, "Awake");
-			}
+			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList()) Engine.Awake(m);
 		}
 	}
 

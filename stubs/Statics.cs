@@ -10,8 +10,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float timeScale = 1;
-
-		public static float time { get { return Engine.ticks / 1e6f; } }
 	}
 
 	public static class Input
