@@ -142,12 +142,22 @@ namespace UnityEngine
 					else if (a.gameObject.activeSelf && b.gameObject.activeSelf && !a.gameObject.dead && !b.gameObject.dead)
 					{
 						now.Add(pair);
-						foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", b);
-						foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", a);
+						Send(a.gameObject, "OnTriggerEnter", b);
+						Send(b.gameObject, "OnTriggerEnter", a);
 					}
 				}
 			}
 			touching = now;
+		}
+
+		/// <summary>
+		/// Calls the method on every behaviour of the object that has it; false where none has.
+		/// </summary>
+		internal static bool Send(GameObject g, string name, params object[] args)
+		{
+			bool received = false;
+			foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToList()) received |= Call(m, name, args);
+			return received;
 		}
 
 		/// <summary>

@@ -148,9 +148,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName)
 		{
-			bool received = false;
-			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList()) received |= Engine.Call(m, methodName);
-			if (!received) Console.WriteLine("SendMessage " + methodName + " has no receiver!");
+			if (!Engine.Send(this, methodName)) Console.WriteLine("SendMessage " + methodName + " has no receiver!");
 		}
 
 		public void SetActiveRecursively(bool state)
