@@ -26,6 +26,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Vector2 mainTextureScale = new Vector2(1, 1);
+		internal Renderer owner;
 
 		public Material(string name)
 		{
@@ -35,7 +36,20 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public Material material { get; set; }
+		Material shared;
+
+		/// <summary>
+		/// A read gives this renderer a copy of its own of a material that it didn't make.
+		/// </summary>
+		public Material material
+		{
+			get
+			{
+				if (shared != null && shared.owner != this) shared = new Material(shared.name) { mainTextureScale = shared.mainTextureScale, owner = this };
+				return shared;
+			}
+			set { shared = value; }
+		}
 	}
 
 	public class AudioClip : Object

@@ -43,7 +43,10 @@ public class GameTests : Scene
 	[Fact]
 	public void LeftAndRightFireTurnAndCountShots()
 	{
-		InGame();
+		Screen("Play");
+		Game.Tap("SSomeKid1");
+		Screen("Backyard");
+		Game.Wait(0.36f);
 		Game.Tap("Left");
 		Assert.Equal(1, ScoreScript.shotsFired);
 		Assert.Equal(1, ScoreScript.totalShots);
@@ -59,6 +62,11 @@ public class GameTests : Scene
 		Assert.Equal("PlayerGun Animation", Get("PlayerGun").animation.clip);
 		Game.Wait(2f);
 		Assert.False(shot.activeSelf);
+		Game.Tap("Left");
+		Game.Tap("Pause");
+		Game.Tap("Retry");
+		Assert.Equal(1, Get("PlayerHead").renderer.material.mainTextureScale.x);
+		Assert.Equal(1, ScoreScript.head.mainTextureScale.x);
 	}
 
 	[Fact]
