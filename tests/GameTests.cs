@@ -43,10 +43,7 @@ public class GameTests : Scene
 	[Fact]
 	public void LeftAndRightFireTurnAndCountShots()
 	{
-		Screen("Play");
-		Game.Tap("SSomeKid1");
-		Screen("Backyard");
-		Game.Wait(0.36f);
+		InGame("Backyard", "SSomeKid1");
 		Game.Tap("Left");
 		Assert.Equal(1, ScoreScript.shotsFired);
 		Assert.Equal(1, ScoreScript.totalShots);

@@ -46,11 +46,13 @@ public abstract class Scene
 	}
 
 	/// <summary>
-	/// Into the game from the menu, past the pools' warm-up and before the first spawn.
+	/// Into the game from the menu, with the character tile tapped if one is given, past the pools' warm-up
+	/// and before the first spawn.
 	/// </summary>
-	protected static Pool InGame(string level = "Backyard")
+	protected static Pool InGame(string level = "Backyard", string character = null)
 	{
 		Screen("Play");
+		if (character != null) Game.Tap(character);
 		Screen(level);
 		Game.Wait(0.36f);
 		return Get("ScriptBox").GetComponent<Pool>();
