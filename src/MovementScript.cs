@@ -39,7 +39,7 @@ public class MovementScript : MonoBehaviour {
 			t.Translate (Vector3.left * 33f * Time.deltaTime); // moves left from right side
 		else if (isChain)
 			t.Translate (Vector3.left * 27f * Time.deltaTime); // moves left from right side
-		else if (isCoin)
+		else if (isCoin || isChest)
 			t.Translate (Vector3.left * 15f * Time.deltaTime); // moves left from right side
 		else {
 			// Speeds are units per second via deltaTime, e.g. 26 units per second leftward for

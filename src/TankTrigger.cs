@@ -51,9 +51,9 @@ public class TankTrigger : MonoBehaviour
 		}
 	void Update()
 		{
-		// Health is reset to 40 on death, so while it stays at 40 a new Wait starts every frame,
-		// holding fire.
-		if(health==40)StartCoroutine(Wait());
+		// Health is reset to 40 on death; set back to 39 here, a re-enabled tank holds fire for 1 s
+		// once, like a new one.
+		if(health==40){health=39;StartCoroutine(Wait());}
 		if(!delay&&!shooting)StartCoroutine(Shoot1());
 		}
 

@@ -40,6 +40,7 @@ public class SpawnScriptTests : Scene
 			flyer = Prefab("Flyer", 9, c => c.isZombie = true);
 			coin = Prefab("Coin", 0, c => c.isCoin = true);
 			chest = Prefab("Chest", 0, c => c.isChest = true);
+			chest.AddComponent<MovementScript>().isChest = true;
 			cycle = Prefab("Cycle", 18, c => { });
 			player = Prefab("Player", 10, c => c.isPlayer = true);
 			bullet = Prefab("Bullet", 8, c => c.isBullet = true);
@@ -165,5 +166,10 @@ public class SpawnScriptTests : Scene
 		Assert.False(boss);
 		Assert.Equal((120, 1), (ScoreScript.score, ScoreScript.bossKilled));
 		Assert.False(SpawnScript.bossBattleOn);
+
+		GameObject loose = Spawn(chest, 100);
+		Game.Wait(1f);
+		Assert.True(loose.activeSelf);
+		Assert.Equal(85, loose.transform.position.x, 3);
 	}
 }
