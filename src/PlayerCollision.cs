@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable()]
 public class PlayerCollision : UnityEngine.MonoBehaviour
@@ -15,7 +13,7 @@ public class PlayerCollision : UnityEngine.MonoBehaviour
 	
 	private UnityEngine.Transform t;
 	
-	public virtual new void Awake()
+	public virtual void Awake()
 	{
 		t = this.transform;
 		g = this.gameObject;
@@ -40,10 +38,8 @@ public class PlayerCollision : UnityEngine.MonoBehaviour
 			// Layers 13, 9, 17 and 18 are fatal hazards.
 			if (c.gameObject.layer == 13 || c.gameObject.layer == 9 || c.gameObject.layer == 17 || c.gameObject.layer == 18)
 			{
-				for (System.Collections.IEnumerator child_ = UnityRuntimeServices.GetEnumerator(t); child_.MoveNext(); )
+				foreach (UnityEngine.Transform child in t)
 				{
-					UnityEngine.Transform child;
-					child = ((UnityEngine.Transform)(RuntimeServices.Coerce(child_.Current, typeof(UnityEngine.Transform))));
 					if (child.animation)
 					{
 						child.animation.Stop();

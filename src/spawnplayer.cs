@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable()]
 public class spawnplayer : UnityEngine.MonoBehaviour
@@ -66,7 +65,7 @@ public class spawnplayer : UnityEngine.MonoBehaviour
 	
 	private UnityEngine.AudioClip weaponSound;
 	
-	public virtual new void Awake()
+	public virtual void Awake()
 	{
 		// The spawned player must exist before the Find calls below, which look it up by its clone
 		// name and child part names.
@@ -91,7 +90,7 @@ public class spawnplayer : UnityEngine.MonoBehaviour
 		}
 	}
 	
-	public virtual new void Update()
+	public virtual void Update()
 	{
 		// Every touch that began this frame is handled, so two fingers can jump and fire in the
 		// same frame.
