@@ -231,7 +231,7 @@ public class MenuScript : MonoBehaviour
         RaycastHit raycastHit = default(RaycastHit);
         // Every touch is examined, so two fingers lifted in the same frame can trigger two
         // actions, including two purchases.
-        for (int i = 0; i < Input.touchCount; i = checked(i + 1))
+        for (int i = 0; i < Input.touchCount; i++)
         {
             // Only the Ended phase counts, so a press fires once on release rather than on every
             // frame the finger stays down.
@@ -239,7 +239,7 @@ public class MenuScript : MonoBehaviour
             {
                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
                 // Colliders farther than 75 units from the camera are ignored.
-                if (Physics.Raycast(ray, out raycastHit, (float)75))
+                if (Physics.Raycast(ray, out raycastHit, 75))
                 {
                     // Dispatch depends entirely on GameObject names; renaming an object in the
                     // scene silently disables its button.
@@ -250,7 +250,7 @@ public class MenuScript : MonoBehaviour
                     else if (raycastHit.collider.gameObject.name == "Wall")
                     {
                         // Moves the free object to a fixed spot; nothing here ever moves it back.
-                        free.position = new Vector3((float)78, (float)1, (float)(-10));
+                        free.position = new Vector3(78, 1, -10);
                     }
                     else if (raycastHit.collider.gameObject.name == "Extras")
                     {
@@ -352,52 +352,52 @@ public class MenuScript : MonoBehaviour
                         // parked at (100, 0, 20) before the chosen model moves to the display spot
                         // (80, 3.5, -15). temp must be assigned in the Inspector or the first tap
                         // throws.
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        SomeKidg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        SomeKidg.transform.position = new Vector3(80, 3.5f, -15);
                         // Remembering the shown model lets the next selection park it; without
                         // this, previews would pile up at the display spot.
                         temp = SomeKidg;
                     }
                     else if (raycastHit.collider.gameObject.name == "SSoldier")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Soldierg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Soldierg.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Soldierg;
                     }
                     else if (raycastHit.collider.gameObject.name == "SNinja")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Ninjag.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Ninjag.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Ninjag;
                     }
                     else if (raycastHit.collider.gameObject.name == "SArcher")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Archerg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Archerg.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Archerg;
                     }
                     else if (raycastHit.collider.gameObject.name == "SMagician")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Magiciang.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Magiciang.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Magiciang;
                     }
                     else if (raycastHit.collider.gameObject.name == "SMonkey")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Monkeyg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Monkeyg.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Monkeyg;
                     }
                     else if (raycastHit.collider.gameObject.name == "SPirate")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Pirateg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Pirateg.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Pirateg;
                     }
                     else if (raycastHit.collider.gameObject.name == "SChicken")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Chickeng.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Chickeng.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Chickeng;
                     }
                     else if (raycastHit.collider.gameObject.name == "SCity1")
@@ -405,14 +405,14 @@ public class MenuScript : MonoBehaviour
                         // Level previews share the same display spot and temp slot as the
                         // characters, so a level preview replaces any character preview and vice
                         // versa.
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Cityg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Cityg.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Cityg;
                     }
                     else if (raycastHit.collider.gameObject.name == "SBeach1")
                     {
-                        temp.transform.position = new Vector3((float)100, (float)0, (float)20);
-                        Beachg.transform.position = new Vector3((float)80, 3.5f, (float)(-15));
+                        temp.transform.position = new Vector3(100, 0, 20);
+                        Beachg.transform.position = new Vector3(80, 3.5f, -15);
                         temp = Beachg;
                     }
                     else if (raycastHit.collider.gameObject.name == "BSoldier1")
@@ -488,42 +488,42 @@ public class MenuScript : MonoBehaviour
                         // then BOX moves over that character's tile. The grid is four columns at x
                         // = -5, 5, 15, 25, with y = 15 for the first row and y = 5 for the second.
                         SomeKid();
-                        BOX.transform.localPosition = new Vector3((float)(-5), (float)15, (float)1);
+                        BOX.transform.localPosition = new Vector3(-5, 15, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SSoldier1")
                     {
                         Soldier();
-                        BOX.transform.localPosition = new Vector3((float)5, (float)15, (float)1);
+                        BOX.transform.localPosition = new Vector3(5, 15, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SNinja1")
                     {
                         Ninja();
-                        BOX.transform.localPosition = new Vector3((float)15, (float)15, (float)1);
+                        BOX.transform.localPosition = new Vector3(15, 15, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SArcher1")
                     {
                         Archer();
-                        BOX.transform.localPosition = new Vector3((float)25, (float)15, (float)1);
+                        BOX.transform.localPosition = new Vector3(25, 15, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SMagician1")
                     {
                         Magician();
-                        BOX.transform.localPosition = new Vector3((float)(-5), (float)5, (float)1);
+                        BOX.transform.localPosition = new Vector3(-5, 5, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SMonkey1")
                     {
                         Monkey();
-                        BOX.transform.localPosition = new Vector3((float)5, (float)5, (float)1);
+                        BOX.transform.localPosition = new Vector3(5, 5, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SPirate1")
                     {
                         Pirate();
-                        BOX.transform.localPosition = new Vector3((float)15, (float)5, (float)1);
+                        BOX.transform.localPosition = new Vector3(15, 5, 1);
                     }
                     else if (raycastHit.collider.gameObject.name == "SChicken1")
                     {
                         Chicken();
-                        BOX.transform.localPosition = new Vector3((float)25, (float)5, (float)1);
+                        BOX.transform.localPosition = new Vector3(25, 5, 1);
                     }
                 }
             }
@@ -548,7 +548,7 @@ public class MenuScript : MonoBehaviour
         if (ScoreScript.chickenBought == 1) x7.animation.enabled = true;
         if (ScoreScript.beachBought == 1) x8.animation.enabled = true;
         if (ScoreScript.cityBought == 1) x9.animation.enabled = true;
-        yield return new WaitForSeconds((float)1);
+        yield return new WaitForSeconds(1);
         chekkin = false;
     }
 
@@ -563,7 +563,7 @@ public class MenuScript : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         // Menu screens are laid out along x: 0 main, -100 extras, 100 shop, 200 play, 300
         // achievements; all at y 1, z -50.
-        Camera.main.transform.position = new Vector3((float)200, (float)1, (float)(-50));
+        Camera.main.transform.position = new Vector3(200, 1, -50);
         fadeObject.SendMessage("FIn");
         ScoreScript.score = 0;
         ScoreScript.civKilled = 0;
@@ -574,7 +574,7 @@ public class MenuScript : MonoBehaviour
     {
         fadeObject.SendMessage("FOut");
         yield return new WaitForSeconds(0.1f);
-        Camera.main.transform.position = new Vector3((float)(-100), (float)1, (float)(-50));
+        Camera.main.transform.position = new Vector3(-100, 1, -50);
         fadeObject.SendMessage("FIn");
     }
 
@@ -582,7 +582,7 @@ public class MenuScript : MonoBehaviour
     {
         fadeObject.SendMessage("FOut");
         yield return new WaitForSeconds(0.1f);
-        Camera.main.transform.position = new Vector3((float)100, (float)1, (float)(-50));
+        Camera.main.transform.position = new Vector3(100, 1, -50);
         fadeObject.SendMessage("FIn");
     }
 
@@ -599,7 +599,7 @@ public class MenuScript : MonoBehaviour
     {
         fadeObject.SendMessage("FOut");
         yield return new WaitForSeconds(0.2f);
-        Camera.main.transform.position = new Vector3((float)300, (float)1, (float)(-50));
+        Camera.main.transform.position = new Vector3(300, 1, -50);
         fadeObject.SendMessage("FIn");
     }
 
@@ -671,7 +671,7 @@ public class MenuScript : MonoBehaviour
     {
         fadeObject.SendMessage("FOut");
         yield return new WaitForSeconds(0.1f);
-        Camera.main.transform.position = new Vector3((float)0, (float)1, (float)(-50));
+        Camera.main.transform.position = new Vector3(0, 1, -50);
         fadeObject.SendMessage("FIn");
     }
 

@@ -69,7 +69,7 @@ public class spawnplayer : UnityEngine.MonoBehaviour
 	{
 		// The spawned player must exist before the Find calls below, which look it up by its clone
 		// name and child part names.
-		UnityEngine.Object.Instantiate(((UnityEngine.Object)(player)), this.transform.position, this.transform.rotation);
+		UnityEngine.Object.Instantiate(player, this.transform.position, this.transform.rotation);
 		player1 = UnityEngine.GameObject.Find("PlayerPrefab(Clone)");
 		head1 = UnityEngine.GameObject.Find("PlayerHead");
 		body1 = UnityEngine.GameObject.Find("PlayerTorso");
@@ -82,9 +82,9 @@ public class spawnplayer : UnityEngine.MonoBehaviour
 		// these instead of instantiating.
 		while (i < 10)
 		{
-			p1[i] = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject));
+			p1[i] = UnityEngine.Object.Instantiate(projectile, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
 			p1[i].gameObject.active = false;
-			p2[i] = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(projectile2, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject));
+			p2[i] = UnityEngine.Object.Instantiate(projectile2, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
 			p2[i].gameObject.active = false;
 			i = (i + 1);
 		}
