@@ -70,7 +70,7 @@ public class CollisionScript : MonoBehaviour
 				ScoreScript.coins += 10; //add coins to counts
 				ScoreScript.totalCoins += 10;
 				// A chest counts as ten coins but adds no score, unlike a single coin below.
-				Transform blah = (Transform) Instantiate (coins, transform.position, Quaternion.identity);
+				Instantiate (coins, transform.position, Quaternion.identity);
 				Destroy (gameObject, 0f);
 			}
 		}
@@ -84,7 +84,7 @@ public class CollisionScript : MonoBehaviour
 				ScoreScript.score += 10; //add coins to counts
 				ScoreScript.coins += 1;
 				ScoreScript.totalCoins += 1;
-				Transform blah = (Transform) Instantiate (points10, transform.position, Quaternion.identity);
+				Instantiate (points10, transform.position, Quaternion.identity);
 				Destroy (gameObject, 0f);
 			}
 		}
@@ -123,7 +123,7 @@ public class CollisionScript : MonoBehaviour
 				trans.DetachChildren (); //detaches all children
 				ScoreScript.civKilled += 1;
 				ScoreScript.score += -50; //removes points
-				Transform blah = (Transform) Instantiate (pointsN50, trans.position, Quaternion.identity); //Instantiates points text
+				Instantiate (pointsN50, trans.position, Quaternion.identity); //Instantiates points text
 				Destroy (gameObject); //destroys self when bullet collides with civilian
 			}
 
@@ -164,11 +164,9 @@ public class CollisionScript : MonoBehaviour
 				Destroy (gameObject, 0f);
 				
 				//makes player respawn after death
-				int currscene = Application.loadedLevel;
-				if (currscene == 1)
+				if (Application.loadedLevel == 1)
 				{
-					GameObject temp = GameObject.Find("PlayerSpawner");
-					temp.gameObject.SendMessage("Die");
+					GameObject.Find("PlayerSpawner").SendMessage("Die");
 				}
 
 			}
@@ -178,7 +176,7 @@ public class CollisionScript : MonoBehaviour
 			if (collision.gameObject.layer == 12) // collide coin
 			{
 				//makes the player destroy the coin and add points
-				Transform blah = (Transform) Instantiate (points50, transform.position, Quaternion.identity);
+				Instantiate (points50, transform.position, Quaternion.identity);
 				ScoreScript.score += 50;
 				ScoreScript.civSaved += 1;
 				Destroy (collision.gameObject);
@@ -209,7 +207,7 @@ public class CollisionScript : MonoBehaviour
 				}
 				trans.DetachChildren (); //detaches all children
 
-				Transform pointsText = (Transform) Instantiate (points10, transform.position, Quaternion.identity);
+				Instantiate (points10, transform.position, Quaternion.identity);
 				// Tester zombies still break apart but give no score or kill count.
 				if (!isTester)
 				{
@@ -264,7 +262,7 @@ public class CollisionScript : MonoBehaviour
 						child.rigidbody.AddTorque (0, 0, -500);
 					}
 					trans.DetachChildren (); //detaches all children
-					Transform blah = (Transform) Instantiate (points10, trans.position, Quaternion.identity);
+					Instantiate (points10, trans.position, Quaternion.identity);
 					ScoreScript.score += 100;
 					// Clears the flag set when the tank was spawned so regular spawning resumes.
 					SpawnScript.bossBattleOn = false;

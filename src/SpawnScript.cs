@@ -76,15 +76,15 @@ public class SpawnScript : MonoBehaviour {
 			int rand = Random.Range (0, randNum);
 			if (rand < 20) // zombie drawn
 			{
-				Transform blah = (Transform) Instantiate (zombieLeft, spawnLeft1.position, Quaternion.identity);
-				Destroy (blah.gameObject, 4f);
+				Transform zombie = (Transform) Instantiate (zombieLeft, spawnLeft1.position, Quaternion.identity);
+				Destroy (zombie.gameObject, 4f);
 			}
 			else if (rand > 19 && rand < 30) // civilian draw
 			{
-				Transform blah = (Transform) Instantiate (civLeft, spawnLeft1.position, Quaternion.identity);
-				Destroy (blah.gameObject, 4f);
-				Transform blah1 = (Transform) Instantiate (coin, spawnRight4.position, Quaternion.identity);
-				Destroy (blah1.gameObject, 6f);
+				Transform civilian = (Transform) Instantiate (civLeft, spawnLeft1.position, Quaternion.identity);
+				Destroy (civilian.gameObject, 4f);
+				Transform coin1 = (Transform) Instantiate (coin, spawnRight4.position, Quaternion.identity);
+				Destroy (coin1.gameObject, 6f);
 			}
 			// Roll 5 also spawned a zombie above, so a chest always arrives with a zombie.
 			if (rand == 5) // treasure chest
@@ -96,8 +96,8 @@ public class SpawnScript : MonoBehaviour {
 			// roll.
 			if (ScoreScript.score > 700 && rand < 4) // drawn if reach a certain point amount
 			{
-				Transform blah = (Transform) Instantiate (zombieFly, spawnLeft3.position, transform.rotation);
-				Destroy (blah.gameObject, 6f);
+				Transform flyer = (Transform) Instantiate (zombieFly, spawnLeft3.position, transform.rotation);
+				Destroy (flyer.gameObject, 6f);
 			}
 		}
 
@@ -106,24 +106,24 @@ public class SpawnScript : MonoBehaviour {
 			int rand = Random.Range (0, randNum);
 			if (rand < 20) // zombie drawn
 			{
-				Transform blah = (Transform) Instantiate (zombieRight, spawnRight2.position, Quaternion.identity);
-				Destroy (blah.gameObject, 4f);
+				Transform zombie = (Transform) Instantiate (zombieRight, spawnRight2.position, Quaternion.identity);
+				Destroy (zombie.gameObject, 4f);
 			}
 			else if (rand > 19 && rand < 30) // civilian draw
 			{
-				Transform blah = (Transform) Instantiate (civRight, spawnRight2.position, Quaternion.identity);
-				Destroy (blah.gameObject, 4f);
-				Transform blah1 = (Transform) Instantiate (coin, spawnRight4.position, Quaternion.identity);
-				Destroy (blah1.gameObject, 6f);
+				Transform civilian = (Transform) Instantiate (civRight, spawnRight2.position, Quaternion.identity);
+				Destroy (civilian.gameObject, 4f);
+				Transform coin1 = (Transform) Instantiate (coin, spawnRight4.position, Quaternion.identity);
+				Destroy (coin1.gameObject, 6f);
 			}
 			if (rand == 0 && ScoreScript.score > 600 && !chainspawned) // chain saw boss draw
 			{
 				// The Jump object is moved forward on z while the chainsaw boss runs and moved
 				// back to z 25 afterwards.
 				jump.transform.position = new Vector3 (20,9,1);
-				Transform blah = (Transform) Instantiate (zombieChain, spawnRight2.position, Quaternion.identity);
+				Transform chainZombie = (Transform) Instantiate (zombieChain, spawnRight2.position, Quaternion.identity);
 				chainspawned = true;
-				Destroy (blah.gameObject, 4f);
+				Destroy (chainZombie.gameObject, 4f);
 				yield return new WaitForSeconds (0.5f);
 				AudioSource.PlayClipAtPoint (chainSound, transform.position);
 				yield return new WaitForSeconds (1f);
@@ -136,7 +136,7 @@ public class SpawnScript : MonoBehaviour {
 				// meanwhile; CollisionScript clears it when the tank dies.
 				bossBattleOn = true;
 				yield return new WaitForSeconds (1f);
-				Transform tank = (Transform) Instantiate (zombieTank, spawnLeft1.position, Quaternion.identity);
+				Instantiate (zombieTank, spawnLeft1.position, Quaternion.identity);
 			}
 
 			else if (rand == 2 && !bossBattleOn && ScoreScript.score > 800) //moto cycle boss draw

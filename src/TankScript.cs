@@ -33,13 +33,13 @@ public class TankScript : MonoBehaviour {
 		yield return new WaitForSeconds (1f);
 		if (shot == 0)
 		{
-			Transform blah = (Transform) Instantiate (bullet, tankGun.position, Quaternion.identity);
-			Destroy (blah.gameObject, 4f);
+			Transform bullet1 = (Transform) Instantiate (bullet, tankGun.position, Quaternion.identity);
+			Destroy (bullet1.gameObject, 4f);
 		}
 		else
 		{
-			Transform blah1 = (Transform) Instantiate (bullet, launcher.position, Quaternion.identity);
-			Destroy (blah1.gameObject, 4f);
+			Transform bullet1 = (Transform) Instantiate (bullet, launcher.position, Quaternion.identity);
+			Destroy (bullet1.gameObject, 4f);
 		}
 		shooting = false;
 	}

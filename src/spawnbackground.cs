@@ -14,6 +14,6 @@ public class spawnbackground : MonoBehaviour {
 	void Awake () 
 	{
 		//instatiate it at the default level position
-		Transform blah1 = (Transform) Instantiate (background1, transform.position, transform.rotation);
+		Instantiate (background1, transform.position, transform.rotation);
 	}
 }
